@@ -357,6 +357,7 @@ public class controlador : MonoBehaviour {
                 if (tocopoder && !animacaido && !kameja1)
                 {
                     animacion.SetBool("kameja", true);
+                    kameja = true;
                     kameja1 = true;
                     poder1 = (GameObject)Instantiate(poderk, new Vector3(transform.position.x + 2.0f, transform.position.y + 4f, 0), poderbase.transform.rotation);
                     // The prefab needs a Rigidbody2D. The force pushes the blast toward +x, the

@@ -293,6 +293,7 @@ public class controlador4 : MonoBehaviour{
 			// Only one projectile per second: kameja1 is cleared by the one second reset.
 			if(pd&&!animacaido&&!kameja1){
 				animacion.SetBool("kameja",true);
+				kameja=true;
 				kameja1=true;
 				poder1=(GameObject)Instantiate(poderk,new Vector3(this.transform.position.x+2,this.transform.position.y+4,0),poderbase.transform.rotation);
 				poder1.rigidbody2D.AddForce(new Vector2(500,0));
