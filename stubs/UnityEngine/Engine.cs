@@ -79,12 +79,12 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a message method by name, private ones too, as the engine does.</summary>
-        static void Send(MonoBehaviour behaviour, string message, params object[] arguments)
+        static void Send(MonoBehaviour behaviour, string message, Collider2D other = null)
         {
-            var types = arguments.Select(a => a is Collider2D ? typeof(Collider2D) : a.GetType()).ToArray();
+            var parameters = other == null ? System.Type.EmptyTypes : new[] { typeof(Collider2D) };
             var method = behaviour.GetType().GetMethod(message,
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, types, null);
-            method?.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, arguments, null);
+                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, parameters, null);
+            method?.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, other == null ? null : new object[] { other }, null);
         }
     }
 }

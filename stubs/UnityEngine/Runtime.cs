@@ -101,18 +101,14 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>No animation: the flags are recorded, and raised lists each flag set true since the host last cleared it.</summary>
+    /// <summary>No animation: raised lists each flag set true since the host last cleared it.</summary>
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> flags = new Dictionary<string, bool>();
         public readonly List<string> raised = new List<string>();
 
         public void SetBool(string name, bool value)
         {
-            flags[name] = value;
             if (value && !raised.Contains(name)) raised.Add(name);
         }
-
-        public bool GetBool(string name) => flags.TryGetValue(name, out var value) && value;
     }
 }

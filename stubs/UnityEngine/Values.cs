@@ -14,10 +14,8 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
     }
 
-    public struct Quaternion
-    {
-        public float x, y, z, w;
-    }
+    /// <summary>Rotations are only carried, never applied.</summary>
+    public struct Quaternion { }
 
     public struct Rect
     {
