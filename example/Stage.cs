@@ -10,8 +10,8 @@ using UnityEngine.UI;
 public static class Stage
 {
     /// <summary>Frames in one input window: the players read taps once their timer passes 0.2 s.</summary>
-    public const int Window = 13;
-    public static readonly string[] Buttons = { "botoncubrir", "botoncaminar", "botonsaltar", "botonatras",
+    const int window = 13;
+    static readonly string[] buttons = { "botoncubrir", "botoncaminar", "botonsaltar", "botonatras",
         "bpatadaabajo", "botonbloquear", "botonpuño", "botonataquee", "botonpoder" };
 
     // Each fight: the player's script and object, the opponent's, the two hit areas, and the height
@@ -49,8 +49,8 @@ public static class Stage
         var poder2 = Prefab("poder2", typeof(choquepodert));
 
         var playerScript = Fighter(fight.player, fight.playerName, -gap / 2, fight.ground, out player);
-        for (int i = 0; i < Buttons.Length; i++)
-            Set(playerScript, Buttons[i], Box(Buttons[i], -8 + 2 * i, -4.2f, 1.6f, 1.6f));
+        for (int i = 0; i < buttons.Length; i++)
+            Set(playerScript, buttons[i], Box(buttons[i], -8 + 2 * i, -4.2f, 1.6f, 1.6f));
         Set(playerScript, "poderk", poder1);
         Set(playerScript, "poderbase", poder1);
         Set(playerScript, "egolper", hit);
@@ -90,7 +90,7 @@ public static class Stage
     public static bool Tap(float x, float y)
     {
         bool going = true;
-        for (int frame = 0; frame < Window && going; frame++)
+        for (int frame = 0; frame < window && going; frame++)
         {
             Input.touches = new[] { new Touch { phase = frame == 0 ? TouchPhase.Began : TouchPhase.Stationary, position = new Vector2(x, y) } };
             going = Step();
