@@ -176,17 +176,16 @@ public class controlador : MonoBehaviour {
                 if (golpeadopoder && !cubrio)
                 {
                     animacion.SetBool("golpeado", true);
-                    golpeadopoder = false;
                     vida = vida - 3;
                     vidacontroles.cadena = vida;
                 }
+                golpeadopoder = false;
                 if (caido && !cubrio)
                 {
                     animacion.SetBool("noqueado", true);
                     animacaido = true;
                     vida = vida - 6;
                     vidacontroles.cadena = vida;
-                    caido = false;
                     // golpeefecto keeps a single hit effect alive. The 0.2 s cycle destroys it.
                     if (!golpeefecto)
                     {
@@ -195,6 +194,7 @@ public class controlador : MonoBehaviour {
                         golpedestruido = false;
                     }
                 }
+                caido = false;
                 if (golpesimple && !cubrio)
                 {
                     animacion.SetBool("golpeado", true);

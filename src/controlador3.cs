@@ -139,16 +139,15 @@ public class controlador3 : MonoBehaviour{
 		// knockdown, 3 for a simple hit.
 		if(golpeadopoder&&!cubrio){
 			animacion.SetBool("golpeado",true);
-			golpeadopoder=false;
 			vida=vida-9;
 			vidacontroles.cadena=vida;
 		}
+		golpeadopoder=false;
 		if(caido&&!cubrio){
 			animacion.SetBool("noqueado",true);
 			animacaido=true;
 			vida=vida-18;
 			vidacontroles.cadena=vida;
-			caido=false;
 			// Only one hit effect exists at a time; it is removed by the 0.2 second reset above.
 			if(!golpeefecto){
 				egolpe=(GameObject)Instantiate(egolper,new Vector3(this.transform.position.x,this.transform.position.y+4.5f,-6),egolperbase.transform.rotation);
@@ -161,6 +160,7 @@ public class controlador3 : MonoBehaviour{
 			
 			
 		}
+		caido=false;
 		if(golpesimple&&!cubrio){
 			animacion.SetBool("golpeado",true);
 			vida=vida-3;

@@ -135,8 +135,7 @@ public class enemy2 : MonoBehaviour {
 					vidaenemy.cadena = vida;
 				}
 				
-				// tiempoatras is never reset, so after the first second vaatras is cleared again
-				// every frame.
+				// A retreat (vaatras) holds for one second from the roll that chose it.
 				tiempoatras = tiempoatras + 1*Time.deltaTime;
 				if (tiempoatras >1){
 					vaatras=false;
@@ -236,6 +235,7 @@ public class enemy2 : MonoBehaviour {
 						if (accion3>0.7 && accion3<=0.8){
 							animacion.SetBool("atras", true);
 							vaatras = true;
+							tiempoatras = 0;
 						}
 						if(accion3>0.8 && accion3<=0.9){
 							animacion.SetBool("cubrir",true);
@@ -261,9 +261,7 @@ public class enemy2 : MonoBehaviour {
 						animacion.SetBool("camina", false);
 						animacion.SetBool("kameja",false);
 						}
-					// This compares accion, the projectile-reaction roll, instead of accion4, so
-					// whether it fires also depends on that older roll.
-					if(accion4 >=0.7f && accion<=0.9f && kameja == false && adelante == false){
+					if(accion4 >=0.7f && accion4<=0.9f && kameja == false && adelante == false){
 						animacion.SetBool("kameja", true);
 						kameja = true;
 						podert1=Instantiate(podert,new Vector3(transform.position.x-1,transform.position.y +4,0),podertbase.transform.rotation) as GameObject;

@@ -125,7 +125,7 @@ public class enemy3 : MonoBehaviour {
 					vidaenemy.cadena = vida;
 				}
 				
-				// This timer never resets, so vaatras only holds during the first second.
+				// A retreat (vaatras) holds for one second from the roll that chose it.
 				tiempoatras = tiempoatras + 1*Time.deltaTime;
 				if (tiempoatras >1){
 					vaatras=false;
@@ -217,6 +217,7 @@ public class enemy3 : MonoBehaviour {
 						if (accion3>0.7 && accion3<=0.8){
 							animacion.SetBool("atras", true);
 							vaatras = true;
+							tiempoatras = 0;
 						}
 						if(accion3>0.8 && accion3<=0.9){
 							animacion.SetBool("cubrir",true);
@@ -241,9 +242,7 @@ public class enemy3 : MonoBehaviour {
 						animacion.SetBool("camina", false);
 						animacion.SetBool("kameja",false);
 						}
-					// This uses accion from the projectile reaction, not accion4, so firing
-					// depends on both rolls.
-					if(accion4 >=0.7f && accion<=0.9f && kameja == false && adelante == false){
+					if(accion4 >=0.7f && accion4<=0.9f && kameja == false && adelante == false){
 						animacion.SetBool("kameja", true);
 						kameja = true;
 						podert1=Instantiate(podert,new Vector3(transform.position.x-1,transform.position.y +4,0),podertbase.transform.rotation) as GameObject;

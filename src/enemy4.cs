@@ -125,7 +125,7 @@ public class enemy4 : MonoBehaviour {
 				}
 				
 				tiempoatras = tiempoatras + 1*Time.deltaTime;
-				// Never reset, so vaatras stays cleared after the first second.
+				// A retreat (vaatras) holds for one second from the roll that chose it.
 				if (tiempoatras >1){
 					vaatras=false;
 				}
@@ -214,6 +214,7 @@ public class enemy4 : MonoBehaviour {
 						if (accion3>0.7 && accion3<=0.8){
 							animacion.SetBool("atras", true);
 							vaatras = true;
+							tiempoatras = 0;
 						}
 						if(accion3>0.8 && accion3<=0.9){
 							animacion.SetBool("cubrir",true);
@@ -238,9 +239,7 @@ public class enemy4 : MonoBehaviour {
 						animacion.SetBool("camina", false);
 						animacion.SetBool("kameja",false);
 						}
-					// The check uses accion, not accion4, so firing depends on the older roll as
-					// well.
-					if(accion4 >=0.7f && accion<=0.9f && kameja == false && adelante == false){
+					if(accion4 >=0.7f && accion4<=0.9f && kameja == false && adelante == false){
 						animacion.SetBool("kameja", true);
 						kameja = true;
 						podert1=Instantiate(podert,new Vector3(transform.position.x-1,transform.position.y +4,0),podertbase.transform.rotation) as GameObject;

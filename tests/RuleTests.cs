@@ -19,6 +19,16 @@ public class RuleTests
     }
 
     [Fact]
+    public void A_blocked_blast_or_knockdown_is_not_charged_once_the_block_lapses()
+    {
+        Game.Start(4);
+        Stage.Press("botonbloquear");
+        controlador4.golpeadopoder = controlador4.caido = true;
+        Stage.Wait(1.5f);
+        Assert.Equal("700", Stage.playerHealth.text);
+    }
+
+    [Fact]
     public void A_knockdown_locks_the_players_attacks_for_a_second_and_a_half()
     {
         Game.Start(1);
