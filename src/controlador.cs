@@ -219,7 +219,7 @@ public class controlador : MonoBehaviour {
                     Tiempo = 0;
                     golpe = false;
                     patadaabajo = false;
-                    cubrir = false; ;
+                    cubrir = false;
                     kameja1 = false;
                     especial = false;
                     cubrio = false;
@@ -279,15 +279,15 @@ public class controlador : MonoBehaviour {
     public void tocandopantalla() { 
         if (!tocada)
         {
-            int finggers = 0;
+            int fingers = 0;
             foreach (Touch touch in Input.touches)
             {
                 if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
                 {
-                    finggers++;
+                    fingers++;
                 }
             }
-            if (finggers > 0 || Input.GetMouseButtonDown(0))
+            if (fingers > 0 || Input.GetMouseButtonDown(0))
             {
                 // Only one point is tested: the mouse position, which on touch screens follows the
                 // first touch. Other fingers are counted but not located.
