@@ -243,55 +243,55 @@ public class controlador3 : MonoBehaviour{
 			// Touches are located through Input.mousePosition, not the touch position.
 			Vector3 tPos=Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			Vector2 tap = new Vector2(tPos.x, tPos.y);
-			bool c=presionocubrir.OverlapPoint(tap);
-			bool p=presionocaminar.OverlapPoint(tap);
-			bool s=presionosaltar.OverlapPoint(tap);
-			bool a=presionoatras.OverlapPoint(tap);
-			bool pa=presionopatadabajo.OverlapPoint(tap);
-			bool b=presionobloquear.OverlapPoint(tap);
-			bool pu=presionopuño.OverlapPoint(tap);
-			bool at=presionoataquee.OverlapPoint(tap);
-			bool pd=presionopoder.OverlapPoint(tap);
+			bool tocopatada=presionocubrir.OverlapPoint(tap);
+			bool tococaminar=presionocaminar.OverlapPoint(tap);
+			bool tocosaltar=presionosaltar.OverlapPoint(tap);
+			bool tocopatras=presionoatras.OverlapPoint(tap);
+			bool tocopatadabajo=presionopatadabajo.OverlapPoint(tap);
+			bool tococubrir=presionobloquear.OverlapPoint(tap);
+			bool tocopunio=presionopuño.OverlapPoint(tap);
+			bool tocoataque=presionoataquee.OverlapPoint(tap);
+			bool tocopoder=presionopoder.OverlapPoint(tap);
 			// golpe blocks repeated kicks until the one second reset clears it.
-			if(c&&!golpe&&!animacaido){
+			if(tocopatada&&!golpe&&!animacaido){
 				animacion.SetBool("patada",true);
 				golpe=true;
 				
 			}
-			if(p){
+			if(tococaminar){
 				animacion.SetBool("camina",true);
 			}
-			if(s){
+			if(tocosaltar){
 				animacion.SetBool("agachar",true);
 				cubrio=true;
 				cubrir=true;
 			}
-			if(a){
+			if(tocopatras){
 				animacion.SetBool("atras",true);
 				if(x<-6){
 					this.transform.position=new Vector3(-6,this.transform.position.y,0);
 				}
 			}
-			if(pa&&!animacaido&&!patadaabajo){
+			if(tocopatadabajo&&!animacaido&&!patadaabajo){
 				animacion.SetBool("patadaabajo",true);
 				patadaabajo=true;	
 			}
-			if(b){
+			if(tococubrir){
 				animacion.SetBool("cubrir",true);
 				cubrir=true;
 				cubrio=true;
 			}
-			if(pu&&!animacaido&&!golpe){
+			if(tocopunio&&!animacaido&&!golpe){
 				animacion.SetBool("puño",true);
 				animapatada=true;
 			}
-			if(at&&!animacaido&&!golpe){
+			if(tocoataque&&!animacaido&&!golpe){
 				animacion.SetBool("especial",true);
 				vaespecial=true;
 
 			}
 			// Only one projectile per second: kameja1 is cleared by the one second reset.
-			if(pd&&!animacaido&&!kameja1){
+			if(tocopoder&&!animacaido&&!kameja1){
 				animacion.SetBool("kameja",true);
 				kameja=true;
 				kameja1=true;
