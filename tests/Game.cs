@@ -8,8 +8,6 @@ using Xunit;
 /// <summary>Starts a level through example/'s own scene code, as a fresh run of the program would.</summary>
 static class Game
 {
-    public const float Frame = 1f / 60f;
-
     /// <summary>The scripts' statics persist, as in the engine: each test starts them from zero.</summary>
     public static void Start(int level, float gap = 5, int seed = 0)
     {

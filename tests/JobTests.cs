@@ -36,7 +36,7 @@ public class JobTests
         Stage.Press("botonpoder");
         var blast = GameObject.Find("poder1(Clone)");
         float x = blast.transform.position.x;
-        Stage.Wait(Game.Frame);
+        Stage.Wait(Time.deltaTime);
         Assert.True(blast.transform.position.x > x);
         Stage.Wait(0.5f);
         Assert.Equal("1180", Stage.opponentHealth.text);
@@ -49,7 +49,7 @@ public class JobTests
         Game.Start(1, seed: Game.Seed((0, 0.3)));
         enemy.salto = true; // the opponent jumps, so the blast passes its hit area
         Stage.Press("botonpoder");
-        while (GameObject.Find("poder1(Clone)") != null) Stage.Wait(Game.Frame);
+        while (GameObject.Find("poder1(Clone)") != null) Stage.Wait(Time.deltaTime);
         Assert.True(Stage.time < 1); // before the player's one-second reset
         Assert.False(controlador.kameja1);
         Assert.Equal("1200", Stage.opponentHealth.text);
@@ -63,12 +63,12 @@ public class JobTests
     {
         Game.Start(1);
         GameObject blast;
-        while ((blast = GameObject.Find("poder2(Clone)")) == null) Stage.Wait(Game.Frame);
+        while ((blast = GameObject.Find("poder2(Clone)")) == null) Stage.Wait(Time.deltaTime);
         float x = blast.transform.position.x;
-        Stage.Wait(Game.Frame);
+        Stage.Wait(Time.deltaTime);
         Assert.True(blast.transform.position.x < x);
-        while (GameObject.Find("explosion(Clone)") == null) Stage.Wait(Game.Frame);
-        Stage.Wait(2 * Game.Frame);
+        while (GameObject.Find("explosion(Clone)") == null) Stage.Wait(Time.deltaTime);
+        Stage.Wait(2 * Time.deltaTime);
         Assert.Equal("697", Stage.playerHealth.text);
         Assert.True(Game.Raised(Stage.player, "golpeado"));
     }
@@ -116,12 +116,12 @@ public class JobTests
         vidacontroles.cadena = 612; // as the last stage left them
         vidaenemy.cadena = 1000;
         Stage.Load(2);
-        Stage.Wait(Game.Frame);
+        Stage.Wait(Time.deltaTime);
         Assert.Equal("700", Stage.playerHealth.text);
         Assert.Equal("1200", Stage.opponentHealth.text);
         controlador2.golpesimple = true;
         enemy2.golpeadopoder = true;
-        Stage.Wait(2 * Game.Frame);
+        Stage.Wait(2 * Time.deltaTime);
         Assert.Equal("697", Stage.playerHealth.text);
         Assert.Equal("1180", Stage.opponentHealth.text);
     }
@@ -135,7 +135,7 @@ public class JobTests
     public void At_zero_health_the_round_ends_and_the_next_level_loads_5_seconds_later(int level, bool playerWins, int next)
     {
         Game.Start(level);
-        Stage.Wait(Game.Frame);
+        Stage.Wait(Time.deltaTime);
         var (winner, loser) = playerWins ? (Stage.player, Stage.opponent) : (Stage.opponent, Stage.player);
         Game.SetHealth(loser, 0);
         Stage.Wait(0.1f);
@@ -166,7 +166,7 @@ public class JobTests
     public void Two_blasts_that_meet_destroy_each_other()
     {
         Game.Start(1);
-        while (GameObject.Find("poder2(Clone)") == null) Stage.Wait(Game.Frame);
+        while (GameObject.Find("poder2(Clone)") == null) Stage.Wait(Time.deltaTime);
         Stage.Press("botonpoder");
         Stage.Wait(0.3f);
         Assert.Null(GameObject.Find("poder1(Clone)"));

@@ -32,7 +32,7 @@ public class RuleTests
     public void A_knockdown_locks_the_players_attacks_for_a_second_and_a_half()
     {
         Game.Start(1);
-        Stage.Wait(Game.Frame);
+        Stage.Wait(Time.deltaTime);
         controlador.caido = true;
         Stage.Press("botoncubrir");
         Assert.True(Game.Raised(Stage.player, "noqueado"));
@@ -58,10 +58,10 @@ public class RuleTests
     public void Taps_are_read_once_at_the_start_of_each_input_window()
     {
         Game.Start(1);
-        Stage.Wait(2 * Game.Frame); // past the first read
+        Stage.Wait(2 * Time.deltaTime); // past the first read
         var button = Camera.main.WorldToScreenPoint(GameObject.Find("botoncaminar").transform.position);
         Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(button.x, button.y) } };
-        Stage.Wait(Game.Frame);
+        Stage.Wait(Time.deltaTime);
         Input.touches = new Touch[0];
         Assert.False(Game.Raised(Stage.player, "camina"));
         Stage.Press("botoncaminar");
@@ -72,7 +72,7 @@ public class RuleTests
     public void The_stage_edges_put_the_fighters_back()
     {
         Game.Start(1, gap: 15);
-        Stage.Wait(2 * Game.Frame);
+        Stage.Wait(2 * Time.deltaTime);
         Assert.Equal(-5, Game.X(Stage.player));
         Assert.Equal(6, Game.X(Stage.opponent));
     }
